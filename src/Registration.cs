@@ -53,7 +53,7 @@ public class Registration
         {
             NetworkInterface[] interfaceAll =
             NetworkInterface.GetAllNetworkInterfaces();
-            NetworkInterface intfMine = interfaceAll[0];
+            NetworkInterface intfMine = Array.Find(interfaceAll, i => i.NetworkInterfaceType != NetworkInterfaceType.Loopback);
             if (!name.Equals(""))
             {
                 foreach (NetworkInterface item in interfaceAll)

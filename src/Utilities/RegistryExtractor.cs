@@ -215,7 +215,7 @@ namespace Utilities
                 foreach (String Vn in valueNm)
                 {
 
-                    if ((Vn.StartsWith(regvalueNm) & rkSubKey.GetValue(Vn) == regvalue))
+                    if ((Vn.StartsWith(regvalueNm) & object.Equals(rkSubKey.GetValue(Vn), regvalue)))
                     {
 
                         rkSubKey.DeleteValue(Vn, false);
