@@ -22,7 +22,7 @@ public class RegistryFixture
         {
             RegistryExtractor.SetRegistryValue(0, name, Folder);
         }
-        Registry.SetValue(MachineKey, "KeyFile", KeyFile);
+        SetKeyFile(KeyFile, null);
     }
 
     public static void SetKeyFile(string path, string content)
