@@ -51,9 +51,11 @@ namespace Utilities
                 }
             }
 
-            RegistryKey rk = hklm.OpenSubKey(gRegPath, true);
-
-            rk.SetValue(regvalueNm, regvalue, RegistryValueKind.String);
+            using (hklm)
+            using (RegistryKey rk = hklm.OpenSubKey(gRegPath, true))
+            {
+                rk.SetValue(regvalueNm, regvalue, RegistryValueKind.String);
+            }
             return true;
         }
 
@@ -87,6 +89,10 @@ namespace Utilities
                 if (e is NullReferenceException)
                 {
                     regvalue = "";
+                }
+                else
+                {
+                    throw;
                 }
             }
             return regvalue;
