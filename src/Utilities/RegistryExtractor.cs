@@ -31,14 +31,14 @@ namespace Utilities
 
         public static bool SetRegistryValue(int regtype, string regvalueNm, object regvalue)
         {
-            RegistryKey hklm = null;
+            RegistryKey baseKey = null;
             switch (regtype)
             {
                 case 0:
-                    hklm = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+                    baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
                     break;
                 case 1:
-                    hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                    baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                     break;
                 default: break;
             }
@@ -51,8 +51,8 @@ namespace Utilities
                 }
             }
 
-            using (hklm)
-            using (RegistryKey rk = hklm.OpenSubKey(gRegPath, true))
+            using (baseKey)
+            using (RegistryKey rk = baseKey.OpenSubKey(gRegPath, true))
             {
                 rk.SetValue(regvalueNm, regvalue, RegistryValueKind.String);
             }
@@ -62,18 +62,18 @@ namespace Utilities
         public static object GetRegistryValue(int regtype, string regvalueNm)
         {
             object regvalue = null;
-            RegistryKey hklm = null;
+            RegistryKey baseKey = null;
 
             switch (regtype)
             {
                 case 0:
-                    hklm = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+                    baseKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
                     break;
                 case 1:
-                    hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                    baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                     break;
                 case 2:
-                    hklm = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
+                    baseKey = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, RegistryView.Registry32);
                     break;
                 default: break;
             }
@@ -81,7 +81,7 @@ namespace Utilities
             try
             {
 
-                RegistryKey rk = hklm.OpenSubKey(gRegPath, false);
+                RegistryKey rk = baseKey.OpenSubKey(gRegPath, false);
                 regvalue = rk.GetValue(regvalueNm, "").ToString();
             }
             catch (Exception e)
